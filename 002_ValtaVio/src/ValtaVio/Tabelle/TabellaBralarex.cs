@@ -317,7 +317,7 @@ namespace ValtaVio.Tabelle
             switch (DriveDatabase)
             {
                 case "XML":
-                    return dbwrap.GetDataSet(TableName, false);
+                    return dbwrap.GetDataSet(NomeTabella, false);
                 default:
                     return dbwrap.GetDataSet(query);
                 

@@ -1,0 +1,4 @@
+namespace Bralarex.UserControls.Cs
+{
+    public delegate void CambiaBoleano(object sender, CambiaBoleanoEventArgs e);
+}

@@ -1,0 +1,9 @@
+namespace ValtaVio.Funzioni
+{
+    public enum tipoLIcenzaApp
+    {
+        demo = 0,
+        normale,
+        FREE
+    }
+}
