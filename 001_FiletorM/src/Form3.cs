@@ -951,9 +951,7 @@ namespace FiletorM
             CloudTableClient tableClient = null;
             try
             {
-                string nome_account = "<storage-account-name>";
-                string chiave_account = "<storage-account-key>";
-                string connectionstring = "DefaultEndpointsProtocol=https;AccountName=" + nome_account + ";AccountKey=" + chiave_account;
+                string connectionstring = System.Configuration.ConfigurationManager.AppSettings["StorageConnectionString"];
 
 
                 //determino lo storage
@@ -1100,9 +1098,7 @@ namespace FiletorM
             CloudTableClient tableClient = null;
             try
             {
-                string nome_account = "<storage-account-name>";
-                string chiave_account = "<storage-account-key>";
-                string connectionstring = "DefaultEndpointsProtocol=https;AccountName=" + nome_account + ";AccountKey=" + chiave_account;
+                string connectionstring = System.Configuration.ConfigurationManager.AppSettings["StorageConnectionString"];
 
 
                 //determino lo storage
@@ -1171,7 +1167,7 @@ namespace FiletorM
         {
 
             //Defile la sotto directory remota
-            string remoteDirName = "https://downloads.example/download/";
+            string remoteDirName = System.Configuration.ConfigurationManager.AppSettings["DownloadFolderUrl"];
             ///definisco l'eseguibile da scaricare
             string fileName = this.fileNameInstallazione;
 
