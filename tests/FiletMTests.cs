@@ -110,26 +110,38 @@ namespace Tests
         [Fact]
         public void FirstStartIssuesTheDemoKeyAndLoadsTheEncryptedTables()
         {
+            // the machine's own licence and tables are put aside for the first start, and put back after
+            string daParte = CartellaDati + ".test";
             if (Directory.Exists(CartellaDati))
             {
-                Directory.Delete(CartellaDati, true);
+                Directory.Move(CartellaDati, daParte);
             }
+            try
+            {
+                form = new Form3();
 
-            form = new Form3();
+                XmlDocument licenze = new XmlDocument();
+                licenze.Load(Path.Combine(CartellaDati, "lic_FiletM.xml"));
+                XmlNode app = licenze.SelectSingleNode("/Licenses/Application[@name='FiletM'][@version='1_0_0_0']");
+                BralarexLicenseServer server = new BralarexLicenseServer();
+                Assert.True(server.ControlloLicenza("FiletM", app.InnerText, "1_0_0_0"));
+                Assert.Equal("demo", server.DammiTipoLicenza(app.InnerText));
 
-            XmlDocument licenze = new XmlDocument();
-            licenze.Load(Path.Combine(CartellaDati, "lic_FiletM.xml"));
-            XmlNode app = licenze.SelectSingleNode("/Licenses/Application[@name='FiletM'][@version='1_0_0_0']");
-            BralarexLicenseServer server = new BralarexLicenseServer();
-            Assert.True(server.ControlloLicenza("FiletM", app.InnerText, "1_0_0_0"));
-            Assert.Equal("demo", server.DammiTipoLicenza(app.InnerText));
-
-            string db = File.ReadAllText(Path.Combine(CartellaDati, "filetordb_01.xml"));
-            Assert.DoesNotContain("UNC 1/4", db);
-            DataSet dst = Campo<DataSet>(form, "dst");
-            Assert.Equal(13, dst.Tables["COMBOALTO"].Rows.Count);
-            Assert.Equal("UNC", dst.Tables["COMBOALTO"].Select("CODE_ALTO = 'UNC 1/4'")[0]["TIPO"]);
-            Assert.Equal("8,8", dst.Tables["DATIBASSI"].Select("CODE_BASSO = 'M10x1,25'")[0]["C09"]);
+                string db = File.ReadAllText(Path.Combine(CartellaDati, "filetordb_01.xml"));
+                Assert.DoesNotContain("UNC 1/4", db);
+                DataSet dst = Campo<DataSet>(form, "dst");
+                Assert.Equal(13, dst.Tables["COMBOALTO"].Rows.Count);
+                Assert.Equal("UNC", dst.Tables["COMBOALTO"].Select("CODE_ALTO = 'UNC 1/4'")[0]["TIPO"]);
+                Assert.Equal("8,8", dst.Tables["DATIBASSI"].Select("CODE_BASSO = 'M10x1,25'")[0]["C09"]);
+            }
+            finally
+            {
+                if (Directory.Exists(daParte))
+                {
+                    Directory.Delete(CartellaDati, true);
+                    Directory.Move(daParte, CartellaDati);
+                }
+            }
         }
 
         [Fact]

@@ -35,8 +35,8 @@ namespace Tests
         {
             TimeClass tc = new TimeClass();
             string expired = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.demo, tc.SommaGiorni(tc.MathDateNow(), -1), 0, 0, "1_0_0_0", "", "");
-            string otherMachine = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.normale, 0, 0, 30, "1_0_0_0", "another-machine", "");
-            string key = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.normale, 0, 0, 30, "1_0_0_0", "", "");
+            string otherMachine = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.demo, 0, 0, 30, "1_0_0_0", "another-machine", "");
+            string key = server.DammiUnaLicenza("FiletM", "demo", 0, 0, 30, "1_0_0_0", "", "");
 
             Assert.False(server.ControlloLicenza("FiletM", expired, "1_0_0_0"));
             Assert.False(server.ControlloLicenza("FiletM", otherMachine, "1_0_0_0"));
@@ -53,7 +53,7 @@ namespace Tests
             Assert.Equal("FREE", server.DammiTipoLicenza(free));
             Assert.False(server.ControlloLicenza("FiletM", free, "1_0_0_0"));
             Assert.Null(server.RecuperaDatiLicenza("this is no key"));
-            Assert.StartsWith("app FiletM", server.DammiUnaLicenza("FiletM", "normale", 0, 0, 30, "9_9_9_9", "", ""));
+            Assert.StartsWith("app FiletM", server.DammiUnaLicenza("FiletM", "demo", 0, 0, 30, "9_9_9_9", "", ""));
         }
     }
 
