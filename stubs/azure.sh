@@ -9,15 +9,14 @@ set -e
 cd "$(dirname "$0")"
 [ -d node_modules ] || npm ci --no-audit --no-fund >/dev/null
 aperta() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
-if ! aperta 10002; then
-  nohup node_modules/.bin/azurite-table --disableTelemetry --tableHost 127.0.0.1 --tablePort 10002 \
-    --location .azurite >/dev/null 2>&1 &
+avvia() {
+  local porta=$1
+  shift
+  aperta "$porta" && return
+  nohup "$@" >/dev/null 2>&1 &
   echo $! >> "${STUBS_PIDS:-/dev/null}"
-  for i in $(seq 30); do aperta 10002 && break; sleep 1; done
-fi
-if ! aperta 8780; then
-  nohup python3 -m http.server 8780 --bind 127.0.0.1 --directory download >/dev/null 2>&1 &
-  echo $! >> "${STUBS_PIDS:-/dev/null}"
-  for i in $(seq 30); do aperta 8780 && break; sleep 1; done
-fi
+  for i in $(seq 30); do aperta "$porta" && break; sleep 1; done
+}
+avvia 10002 node_modules/.bin/azurite-table --disableTelemetry --tableHost 127.0.0.1 --tablePort 10002 --location .azurite
+avvia 8780 python3 -m http.server 8780 --bind 127.0.0.1 --directory download
 node tables.js "$@"

@@ -9,12 +9,11 @@ namespace ValtaVio.Tabelle
 {
     /// <summary>
     /// accesso ADO.NET al database del drive: SQLSERVER (predefinito), MYSQL,
-    /// XML (nomeDatabase è una cartella con un file DataSet NOME.xml per tabella)
+    /// XML (nomeDatabase, la ConnectionString, è una cartella con un file DataSet NOME.xml per tabella)
     /// </summary>
     public class BralarexDBWrapper
     {
         private DbProviderFactory factory;
-        private string cartellaXml = "";
 
         public string PROVIDER { get; private set; }
         public string ConnectionString { get; private set; }
@@ -31,7 +30,6 @@ namespace ValtaVio.Tabelle
             {
                 case "XML":
                     dbwrap.PROVIDER = "XML";
-                    dbwrap.cartellaXml = nomeDatabase;
                     dbwrap.ConnectionString = nomeDatabase;
                     return dbwrap;
                 case "MYSQL":
@@ -71,7 +69,7 @@ namespace ValtaVio.Tabelle
         {
             if (PROVIDER == "XML")
             {
-                return Directory.Exists(cartellaXml);
+                return Directory.Exists(ConnectionString);
             }
             try
             {
@@ -113,7 +111,7 @@ namespace ValtaVio.Tabelle
         public DataSet GetDataSet(string nomeTabella, bool leggiSchema)
         {
             DataSet ds = new DataSet();
-            ds.ReadXml(Path.Combine(cartellaXml, nomeTabella + ".xml"), leggiSchema ? XmlReadMode.ReadSchema : XmlReadMode.InferSchema);
+            ds.ReadXml(Path.Combine(ConnectionString, nomeTabella + ".xml"), leggiSchema ? XmlReadMode.ReadSchema : XmlReadMode.InferSchema);
             return ds;
         }
 
