@@ -217,6 +217,46 @@ namespace Tests
         }
 
         [Fact]
+        public void AValidKeyTypedOnTheLicencePageIsSavedAndAnExpiredOneIsNot()
+        {
+            Avvia();
+            string file = Path.Combine(CartellaDati, "lic_FiletM.xml");
+            string originale = File.ReadAllText(file);
+            Func<string> salvata = () =>
+            {
+                XmlDocument licenze = new XmlDocument();
+                licenze.Load(file);
+                return licenze.SelectSingleNode("/Licenses/Application[@name='FiletM'][@version='1_0_0_0']").InnerText;
+            };
+            Func<RichTextBox> chiave = () =>
+            {
+                Campo<ToolStripButton>(form, "toolStripButtonLicenzse").PerformClick();
+                return Campo<RichTextBox>(Campo<PanelLIcenza>(form, "panelLIcenza1"), "txtLicenza");
+            };
+            BralarexLicenseServer server = new BralarexLicenseServer();
+            TimeClass tc = new TimeClass();
+            try
+            {
+                string dieciGiorni = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.demo, 0, 0, 10, "1_0_0_0", "", "");
+                chiave().Text = dieciGiorni;
+                Assert.Equal(dieciGiorni, salvata());
+
+                form.Close();
+                Avvia();
+                RichTextBox riletta = chiave();
+                Assert.Equal(dieciGiorni, riletta.Text);
+                Assert.EndsWith(tc.DammiDateTime(tc.SommaGiorni(tc.MathDateNow(), 10)).ToLongDateString(), Campo<Label>(Campo<PanelLIcenza>(form, "panelLIcenza1"), "labelRiepilogo").Text);
+
+                riletta.Text = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.demo, tc.SommaGiorni(tc.MathDateNow(), -1), 0, 0, "1_0_0_0", "", "");
+                Assert.Equal(dieciGiorni, salvata());
+            }
+            finally
+            {
+                File.WriteAllText(file, originale);
+            }
+        }
+
+        [Fact]
         public void HomeAboutLicenceAndExitButtonsSwitchThePages()
         {
             Avvia();

@@ -128,6 +128,11 @@ namespace FiletorM
                     labelRiepilogo.Text += TC.DammiDateTime(scaden).ToLongDateString();
                     labelRiepilogo.ForeColor = System.Drawing.Color.Teal;
                     valida = true;
+                    // a valid key is saved once CaricaDatiLicenza has set the licence file
+                    if (fileLicenze != "")
+                    {
+                        AggiornaFileConfigXml(fileLicenze, codice);
+                    }
                 }
             }
 
