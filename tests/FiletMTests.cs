@@ -7,13 +7,13 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using Bralarex.TimeFunction.Port;
 using Dorrovel.Azure;
 using FiletorM;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Table;
 using ValtaVio.Funzioni;
+using ValtaVio.Xml;
 using Xunit;
 
 namespace Tests
@@ -24,6 +24,7 @@ namespace Tests
     public abstract class FiletMTest : IDisposable
     {
         protected static readonly string CartellaDati = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Bralarex", "FiletM", "data");
+        protected static readonly string FileLicenze = Path.Combine(CartellaDati, "lic_FiletM.xml");
         protected Form3 form;
 
         protected FiletMTest()
@@ -52,6 +53,23 @@ namespace Tests
         protected static T Campo<T>(object oggetto, string nome)
         {
             return (T)oggetto.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oggetto);
+        }
+
+        /// <summary>
+        /// The key lic_FiletM.xml holds for FiletM 1_0_0_0.
+        /// </summary>
+        protected static string ChiaveSalvata()
+        {
+            return new XmlBralarex(FileLicenze).CercaNodoXPath("/Licenses/Application[@name='FiletM'][@version='1_0_0_0']").InnerText;
+        }
+
+        /// <summary>
+        /// Opens the licence page with its toolbar button.
+        /// </summary>
+        protected PanelLIcenza PaginaLicenza()
+        {
+            Campo<ToolStripButton>(form, "toolStripButtonLicenzse").PerformClick();
+            return Campo<PanelLIcenza>(form, "panelLIcenza1");
         }
 
         protected static CloudTable Tabella(string nome)
@@ -120,12 +138,10 @@ namespace Tests
             {
                 form = new Form3();
 
-                XmlDocument licenze = new XmlDocument();
-                licenze.Load(Path.Combine(CartellaDati, "lic_FiletM.xml"));
-                XmlNode app = licenze.SelectSingleNode("/Licenses/Application[@name='FiletM'][@version='1_0_0_0']");
+                string chiave = ChiaveSalvata();
                 BralarexLicenseServer server = new BralarexLicenseServer();
-                Assert.True(server.ControlloLicenza("FiletM", app.InnerText, "1_0_0_0"));
-                Assert.Equal("demo", server.DammiTipoLicenza(app.InnerText));
+                Assert.True(server.ControlloLicenza("FiletM", chiave, "1_0_0_0"));
+                Assert.Equal("demo", server.DammiTipoLicenza(chiave));
 
                 string db = File.ReadAllText(Path.Combine(CartellaDati, "filetordb_01.xml"));
                 Assert.DoesNotContain("UNC 1/4", db);
@@ -196,8 +212,7 @@ namespace Tests
         public void TheLicencePageShowsTheKeyAndChecksTypedText()
         {
             Avvia();
-            Campo<ToolStripButton>(form, "toolStripButtonLicenzse").PerformClick();
-            PanelLIcenza pagina = Campo<PanelLIcenza>(form, "panelLIcenza1");
+            PanelLIcenza pagina = PaginaLicenza();
             Label riepilogo = Campo<Label>(pagina, "labelRiepilogo");
             RichTextBox chiave = Campo<RichTextBox>(pagina, "txtLicenza");
 
@@ -220,39 +235,28 @@ namespace Tests
         public void AValidKeyTypedOnTheLicencePageIsSavedAndAnExpiredOneIsNot()
         {
             Avvia();
-            string file = Path.Combine(CartellaDati, "lic_FiletM.xml");
-            string originale = File.ReadAllText(file);
-            Func<string> salvata = () =>
-            {
-                XmlDocument licenze = new XmlDocument();
-                licenze.Load(file);
-                return licenze.SelectSingleNode("/Licenses/Application[@name='FiletM'][@version='1_0_0_0']").InnerText;
-            };
-            Func<RichTextBox> chiave = () =>
-            {
-                Campo<ToolStripButton>(form, "toolStripButtonLicenzse").PerformClick();
-                return Campo<RichTextBox>(Campo<PanelLIcenza>(form, "panelLIcenza1"), "txtLicenza");
-            };
+            string originale = File.ReadAllText(FileLicenze);
             BralarexLicenseServer server = new BralarexLicenseServer();
             TimeClass tc = new TimeClass();
             try
             {
                 string dieciGiorni = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.demo, 0, 0, 10, "1_0_0_0", "", "");
-                chiave().Text = dieciGiorni;
-                Assert.Equal(dieciGiorni, salvata());
+                Campo<RichTextBox>(PaginaLicenza(), "txtLicenza").Text = dieciGiorni;
+                Assert.Equal(dieciGiorni, ChiaveSalvata());
 
                 form.Close();
                 Avvia();
-                RichTextBox riletta = chiave();
+                PanelLIcenza pagina = PaginaLicenza();
+                RichTextBox riletta = Campo<RichTextBox>(pagina, "txtLicenza");
                 Assert.Equal(dieciGiorni, riletta.Text);
-                Assert.EndsWith(tc.DammiDateTime(tc.SommaGiorni(tc.MathDateNow(), 10)).ToLongDateString(), Campo<Label>(Campo<PanelLIcenza>(form, "panelLIcenza1"), "labelRiepilogo").Text);
+                Assert.EndsWith(tc.DammiDateTime(tc.SommaGiorni(tc.MathDateNow(), 10)).ToLongDateString(), Campo<Label>(pagina, "labelRiepilogo").Text);
 
                 riletta.Text = server.DammiUnaLicenza("FiletM", tipoLIcenzaApp.demo, tc.SommaGiorni(tc.MathDateNow(), -1), 0, 0, "1_0_0_0", "", "");
-                Assert.Equal(dieciGiorni, salvata());
+                Assert.Equal(dieciGiorni, ChiaveSalvata());
             }
             finally
             {
-                File.WriteAllText(file, originale);
+                File.WriteAllText(FileLicenze, originale);
             }
         }
 
