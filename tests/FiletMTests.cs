@@ -96,6 +96,33 @@ namespace Tests
         }
     }
 
+    /// <summary>
+    /// Answers the modal windows (message boxes) that open while it lives: the first with the first answer, and so on; the last repeats.
+    /// </summary>
+    public sealed class Risponditore : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+
+        public int Messaggi { get; private set; }
+
+        public Risponditore(params DialogResult[] risposte)
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    f.DialogResult = risposte[Math.Min(Messaggi++, risposte.Length - 1)];
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+        }
+    }
+
     public class FiletMWindowTests : FiletMTest
     {
         /// <summary>
@@ -318,26 +345,16 @@ namespace Tests
             string scaricato = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "Bralarex", "SetupFiletM.msi");
             File.Delete(scaricato);
             Pubblica("1.0.1.0");
-            int messaggi = 0;
-            System.Windows.Forms.Timer risponditore = new System.Windows.Forms.Timer { Interval = 200 };
-            risponditore.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                {
-                    messaggi++;
-                    f.DialogResult = messaggi == 1 ? DialogResult.Yes : DialogResult.OK;
-                }
-            };
-            risponditore.Start();
+            Risponditore risponditore = new Risponditore(DialogResult.Yes, DialogResult.OK);
             try
             {
                 Avvia();
-                Assert.True(Attendi(() => messaggi == 2));
+                Assert.True(Attendi(() => risponditore.Messaggi == 2));
                 Assert.True(new FileInfo(scaricato).Length > 0);
             }
             finally
             {
-                risponditore.Stop();
+                risponditore.Dispose();
                 Pubblica("1.0.0.0");
             }
         }
