@@ -64,6 +64,8 @@ namespace Tests
         {
             const string testo = "d = D 6,350; p = 1,270";
             Assert.Equal(testo, Cript3DES.DecryptString(Cript3DES.EncryptData(testo)));
+            // the static class takes its passphrase from the settings, not the one built into the code
+            Assert.NotEqual(new Cript3DES_2().EncryptData(testo), Cript3DES.EncryptData(testo));
 
             Cript3DES_2 cripto = new Cript3DES_2();
             cripto.Chiave = "prima";

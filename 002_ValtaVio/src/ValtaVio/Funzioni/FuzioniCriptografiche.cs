@@ -10,7 +10,8 @@ namespace ValtaVio.Funzioni
 {
     public sealed class Cript3DES
     {
-        private const string passphrase = "YOUR_PASSPHRASE";
+        // la chiave sta nelle impostazioni del programma che usa la libreria, non nel codice
+        private static readonly string passphrase = System.Configuration.ConfigurationManager.AppSettings["Cript3DESPassphrase"];
 
 
         public static string EncryptData(string Message)
