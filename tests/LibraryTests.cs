@@ -123,6 +123,7 @@ namespace Tests
                 FunzioniStringa f = new FunzioniStringa();
                 Assert.Equal("2.563,5", f.StringaValutaPuntoInteri(2563.5));
                 Assert.Equal("1.234.567", f.StringaValutaPuntoInteri("1234567"));
+                Assert.Equal("-123", f.StringaValutaPuntoInteri(-123));
                 Assert.Equal("2,50", f.StringaValutaZeriDecimali(2.5, 2));
                 Assert.Equal("7,00", f.StringaValutaZeriDecimali("7", 2));
                 Assert.Equal(12.34, f.DammiUnNumeroDecimale("EUR 12,34", 2));
@@ -151,6 +152,7 @@ namespace Tests
             Assert.Equal(9, f.LunghezzaMax(new[] { 3, 9, 4 }));
             Assert.Equal(3, f.LunghezzaMax(new float[] { 1.2f, 2.5f }));
             Assert.Equal("riga1" + Environment.NewLine + "riga2", f.StampaTestoHTML("riga1<BR>riga2"));
+            Assert.Equal("abc" + Environment.NewLine + "de" + Environment.NewLine + "f", f.StampaTestoHTML("abcde<BR>f", 3));
         }
 
         [Fact]
@@ -193,6 +195,8 @@ namespace Tests
             Assert.Equal("1-5", intervallo.Descrizione);
             intervallo.Descrizione = "da uno a cinque";
             Assert.Equal("da uno a cinque", intervallo.Descrizione);
+            intervallo.Descrizione = null;
+            Assert.Equal("1-5", intervallo.Descrizione);
         }
     }
 

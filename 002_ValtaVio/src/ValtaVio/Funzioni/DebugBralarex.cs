@@ -233,7 +233,7 @@ namespace ValtaVio.Funzioni
             else
             {
                 cal = lunghezzaS - (posSep + 1);
-                if (cal > 0)
+                if (cal >= 0)
                 {
                     for (int i = cal; i < numeroDecimali; i++)
                     {
@@ -273,6 +273,13 @@ namespace ValtaVio.Funzioni
         public string StringaValutaPuntoInteri(string valore)
         {
             int posSep = 0;
+            // il segno meno non conta tra le cifre delle migliaia
+            string segno = "";
+            if (valore.StartsWith("-"))
+            {
+                segno = "-";
+                valore = valore.Substring(1);
+            }
             posSep = valore.IndexOf(",");
 
             int lunghezzaS = 0;
@@ -312,7 +319,7 @@ namespace ValtaVio.Funzioni
                 newValore = valore;
             }
 
-            return newValore + decimals;
+            return segno + newValore + decimals;
 
 
         }
@@ -493,7 +500,12 @@ namespace ValtaVio.Funzioni
             {
                 stringaTot = stringaTot + testo[i];
                 nChar = nChar + 1;
-                if ((nChar == nCharForLine && Convert.ToString(testo[i]) != Environment.NewLine) || (Convert.ToString(testo[i]) == Environment.NewLine))
+                // un a capo del testo fa ripartire il conteggio della riga
+                if (testo[i] == '\r' || testo[i] == '\n')
+                {
+                    nChar = 0;
+                }
+                else if (nChar == nCharForLine)
                 {
                     nChar = 0;
                     stringaTot = stringaTot + Environment.NewLine;

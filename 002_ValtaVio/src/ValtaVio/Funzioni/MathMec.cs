@@ -18,7 +18,7 @@ namespace ValtaVio.Funzioni
         {
             if ((Math.Round(numero, decimali) > 0 && Math.Round(numero, decimali + 1) > 0) || (Math.Round(numero, decimali) < 0 && Math.Round(numero, decimali + 1) < 0))
             {
-                if (Convert.ToInt32(numero) != numero)
+                if (Math.Round(numero) != numero)
                 {
                     string num = "#.";
                     if (decimali > 0)

@@ -15,7 +15,7 @@ namespace ValtaVio.Tabelle
             {
                 get
                 {
-                        if (_Descrizione.Trim().Length == 0)
+                        if (string.IsNullOrWhiteSpace(_Descrizione))
                         {
                            return  Minimo.ToString() + "-" + Massimo.ToString();
                         }
