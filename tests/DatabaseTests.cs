@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using MySqlConnector;
 using ValtaVio.Tabelle;
 using Xunit;
@@ -119,6 +122,30 @@ namespace Tests
             Assert.Equal("sa", tabella.UtenteDatabase);
             Assert.Equal("SQLSERVER", tabella.Provider());
             Assert.Null(azienda.AmbienteHash);
+        }
+
+        [Fact]
+        public void ACompanyBuiltByNameReadsTheWorkingFolderAndShowsAMissingFile()
+        {
+            Carica("<DATABASES>" + Mysql + "</DATABASES>", null);
+            string prima = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(cartella);
+            try
+            {
+                using (Risponditore risponditore = new Risponditore(DialogResult.OK))
+                {
+                    Assert.Equal("it", new RecordAzienda("ACME").AmbienteHash["LINGUA"]);
+                    Assert.Equal(0, risponditore.Messaggi);
+
+                    File.Delete(Path.Combine(cartella, "data", "ambiente", "ditte.xml"));
+                    new RecordAzienda("ACME");
+                    Assert.Equal(1, risponditore.Messaggi);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(prima);
+            }
         }
 
         [Fact]

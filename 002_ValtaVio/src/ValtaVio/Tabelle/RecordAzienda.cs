@@ -259,7 +259,7 @@ namespace ValtaVio.Tabelle
 
         /// <summary>
         /// After the base constructor has run, the company settings are loaded from the local XML
-        /// files. No exception is passed on to the caller.
+        /// files under the working folder. An error while loading is shown, not passed on.
         /// </summary>
         public RecordAzienda(string strRagioneSociale)
             : base(strRagioneSociale)
@@ -270,8 +270,8 @@ namespace ValtaVio.Tabelle
         }
 
         /// <summary>
-        /// Every error during loading is swallowed here, so after a failure the object may be only
-        /// partly configured, with no message shown.
+        /// An error during loading is shown in a message, as for tabelle.xml; after it the object
+        /// may be only partly configured.
         /// </summary>
         public void ImpostazioniIniziali()
         {
@@ -282,8 +282,9 @@ namespace ValtaVio.Tabelle
                 // The database object takes the company name again once loading has finished.
                 this.DatabaseBralarex.NomeAzienda = this.Codice;
             }
-            catch
+            catch (Exception err)
             {
+                System.Windows.Forms.MessageBox.Show(err.Message.ToString());
             }
         }
 
@@ -291,7 +292,7 @@ namespace ValtaVio.Tabelle
         /// <summary>
         /// This finds the company by its numeric id in ditte.xml and takes its name as Codice. The
         /// table loading runs only when the resulting name is not blank. If the lookup fails, the
-        /// error is swallowed and Codice keeps its previous value.
+        /// error is shown and no tables are loaded.
         /// </summary>
         public void ImpostazioneInizialiLocali(int id)
         {
@@ -308,8 +309,10 @@ namespace ValtaVio.Tabelle
                 this.DatabaseBralarex.NomeAzienda = this.Codice;
 
             }
-            catch
+            catch (Exception err)
             {
+                System.Windows.Forms.MessageBox.Show(err.Message.ToString());
+                return;
             }
 
 
@@ -318,7 +321,7 @@ namespace ValtaVio.Tabelle
             if (Codice.Trim().Length > 0)
             {
                 // This uses the overload without arguments, so tabelle.xml and ditte.xml are
-                // searched under an empty base path.
+                // searched under the working folder, as ditte.xml was above.
                 ImpostazioneInizialiLocali();
             }
 
@@ -327,12 +330,11 @@ namespace ValtaVio.Tabelle
 
 
         /// <summary>
-        /// An empty base path is used, so the files are looked up from the root of the current
-        /// drive.
+        /// The working folder is the base path, so the files are looked up under .\data\ambiente.
         /// </summary>
         public void ImpostazioneInizialiLocali()
         {
-            ImpostazioneInizialiLocali("");
+            ImpostazioneInizialiLocali(".");
         }
 
 
@@ -351,9 +353,7 @@ namespace ValtaVio.Tabelle
             /////
             try
             {
-                // The path is mypath joined to "\data\ambiente\tabelle.xml". With the empty mypath
-                // used by the overload without arguments, the leading backslash makes it start at
-                // the root of the current drive.
+                // The path is mypath joined to "\data\ambiente\tabelle.xml".
                 if (System.IO.File.Exists(mypath + @"\data\ambiente\tabelle.xml"))
                 {
                     XmlBralarex settingsTabelle = new XmlBralarex(mypath + @"\data\ambiente\tabelle.xml");
