@@ -199,6 +199,17 @@ namespace Tests
             Assert.Equal("VITE 1/4\" d'acciaio", articoli.ControllaCampo(new[] { "CONTA = 1" }, "DESCRIZIONE"));
             Assert.True(articoli.UpdateCampo(2, "PREZZO", 2));
             Assert.Equal(2.5, articoli.Somma("PREZZO", new[] { "" }));
+            CultureInfo prima = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            try
+            {
+                Assert.True(articoli.UpdateCampo(2, "PREZZO", 1.5));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = prima;
+            }
+            Assert.Equal(2.0, articoli.Somma("PREZZO", new[] { "" }));
 
             Assert.True(articoli.AggiornaCampoANull("DESCRIZIONE", true));
             Assert.Equal(1, articoli.ContaRecord(new[] { "DESCRIZIONE IS NULL" }));

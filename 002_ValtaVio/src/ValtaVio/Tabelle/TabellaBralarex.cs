@@ -793,6 +793,7 @@ namespace ValtaVio.Tabelle
         public double Somma(string nomecampo, string[] criteri)
         {
             string query = "SELECT SUM({0}) as SOMMA FROM {1} WHERE ";
+            query = String.Format(query, nomecampo, NomeTabella);
             int i = 0;
             if (criteri[0].TrimEnd() == "")
             {
@@ -809,7 +810,6 @@ namespace ValtaVio.Tabelle
                 }
                 query = query.Substring(0, query.Length - 4);
             }
-            query = String.Format(query, nomecampo, NomeTabella);
             string[] stampaquery = { query };
             if (AvviaDebug)
             {
@@ -833,7 +833,7 @@ namespace ValtaVio.Tabelle
         public string StringaUpdateCampo(int contatore, string nomeCampo, double valore)
         {
             string sql = "UPDATE {0}  SET {1} = '{2}'  WHERE {3} = {4} ";
-            sql = String.Format(sql, NomeTabella, nomeCampo, valore, NomeContatore, contatore);
+            sql = String.Format(sql, NomeTabella, nomeCampo, valore.ToString(System.Globalization.CultureInfo.InvariantCulture), NomeContatore, contatore);
             return sql;
         }
         public bool UpdateCampo(int contatore, string nomeCampo, int valore)
