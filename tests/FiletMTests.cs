@@ -176,6 +176,15 @@ namespace Tests
                 Assert.Equal(13, dst.Tables["COMBOALTO"].Rows.Count);
                 Assert.Equal("UNC", dst.Tables["COMBOALTO"].Select("CODE_ALTO = 'UNC 1/4'")[0]["TIPO"]);
                 Assert.Equal("8,8", dst.Tables["DATIBASSI"].Select("CODE_BASSO = 'M10x1,25'")[0]["C09"]);
+
+                // a tables file whose COMBOALTO has no TIPO is written again and read once
+                DataSet rotto = new DataSet();
+                rotto.Tables.Add("COMBOALTO").Columns.Add("CODE_ALTO");
+                rotto.Tables[0].Rows.Add("x");
+                rotto.WriteXml(Path.Combine(CartellaDati, "filetordb_01.xml"), XmlWriteMode.WriteSchema);
+                form.Dispose();
+                form = new Form3();
+                Assert.Equal("UNC", Campo<DataSet>(form, "dst").Tables["COMBOALTO"].Select("CODE_ALTO = 'UNC 1/4'")[0]["TIPO"]);
             }
             finally
             {
@@ -203,6 +212,11 @@ namespace Tests
             Assert.Contains("UNF 1/4", codici);
 
             Campo<CheckBox>(form, "checkBoxUNC").Checked = true;
+            Assert.Equal(11, alto.Items.Count);
+
+            // without a usable licence no tables are loaded, and a box does nothing
+            typeof(Form3).GetField("dst", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, null);
+            Campo<CheckBox>(form, "checkBoxUNC").Checked = false;
             Assert.Equal(11, alto.Items.Count);
         }
 

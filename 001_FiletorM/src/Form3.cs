@@ -189,6 +189,8 @@ namespace FiletorM
                             File.Delete(nomefiledb);
                             CreazionedelfileDB();
                             CaricoDataSet(nomefiledb);
+                            //il file ricreato è già stato caricato e decifrato
+                            return;
                         }
                     }
                     foreach (DataRow  rc in dst.Tables["COMBOALTO"].Rows)
@@ -345,7 +347,7 @@ namespace FiletorM
         //Eventi sui controlli del form
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string alto = comboBox1.SelectedValue.ToString();
+            string alto = Convert.ToString(comboBox1.SelectedValue);
 
             //aggiorno l'immagine di destra
             string meTmpPassaggio01 = "";
@@ -500,7 +502,7 @@ namespace FiletorM
 
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string basso = comboBox2.SelectedValue.ToString();
+            string basso = Convert.ToString(comboBox2.SelectedValue);
 
             //aggiorno l'immagine di destra
             string meTmpPassaggio01 = "";
@@ -1204,7 +1206,7 @@ namespace FiletorM
             string fileName = this.fileNameInstallazione;
             localPath = Path.Combine(localState, fileName);
 
-            if (System.IO.File.Exists(localPath))
+            if (e.Error == null && !e.Cancelled && System.IO.File.Exists(localPath))
             {
                 string a = Vocabolario.newVersionAvailable;
                 string b = Vocabolario.DownloadCompleted + "." + System.Environment.NewLine;
@@ -1577,7 +1579,11 @@ namespace FiletorM
 
         private void checkBox_ALTO_CheckedChanged(object sender, EventArgs e)
         {
-            riempieComboAlto();
+            //senza licenza valida le tabelle non sono caricate
+            if (dst != null)
+            {
+                riempieComboAlto();
+            }
         }
 
 
