@@ -359,6 +359,8 @@ namespace Tests
             string scaricato = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "Bralarex", "SetupFiletM.msi");
             File.Delete(scaricato);
             Pubblica("1.0.1.0");
+            BralarexSoftware pubblicata = (BralarexSoftware)Tabella("BralarexSoftware").Execute(TableOperation.Retrieve<BralarexSoftware>("FiletM", "")).Result;
+            Assert.True(pubblicata.Timestamp > DateTime.UtcNow.AddMinutes(-10));
             Risponditore risponditore = new Risponditore(DialogResult.Yes, DialogResult.OK);
             try
             {

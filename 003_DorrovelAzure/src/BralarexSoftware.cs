@@ -20,6 +20,6 @@ namespace Dorrovel.Azure
         public string DownloadLink { get; set; }
         public string Lingua { get; set; }
         public string Versione { get; set; }
-        public DateTime Timestamp { get; set; }
+        public new DateTime Timestamp { get { return base.Timestamp.UtcDateTime; } set { base.Timestamp = value; } }
     }
 }
