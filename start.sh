@@ -7,8 +7,8 @@ cd "$(dirname "$0")"
 export STUBS_PIDS=$(mktemp)
 trap 'kill $(cat "$STUBS_PIDS") 2>/dev/null; rm -f "$STUBS_PIDS"' EXIT
 stubs/azure.sh "$@"
-dotnet build 001_FiletorM/FiletorM.csproj -nologo -v q
-cd 001_FiletorM/bin/Debug/net48
+dotnet build FiletorM/FiletorM.csproj -nologo -v q
+cd FiletorM/bin/Debug/net48
 if [ -n "$DISPLAY" ]; then
   MONO_IOMAP=all mono FiletM.exe
 else
