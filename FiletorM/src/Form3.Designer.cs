@@ -76,7 +76,7 @@ namespace FiletorM
             this.toolStripButtonExit.Name = "toolStripButtonExit";
             this.toolStripButtonExit.Size = new System.Drawing.Size(23, 22);
             this.toolStripButtonExit.Text = "toolStripButton2";
-            this.toolStripButtonExit.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.toolStripButtonExit.Click += new System.EventHandler(this.toolStripButtonExit_Click);
             // 
             // toolStripButtonHome
             // 
@@ -399,7 +399,7 @@ namespace FiletorM
             this.MaximizeBox = false;
             this.Name = "Form3";
             this.Text = "FiletM";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.Form3_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.tableLayoutPanelCentrale.ResumeLayout(false);

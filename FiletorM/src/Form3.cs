@@ -263,22 +263,22 @@ namespace FiletorM
 
                       
             //la successiva cosa è di fare sparire la della textbox a secondo se ha dati o no           
-            foreach (Control alfa in tableLayoutPanelCentrale.Controls)
+            foreach (Control controllo in tableLayoutPanelCentrale.Controls)
             {
-                if (alfa is TextBox)
+                if (controllo is TextBox)
                 {
-                    alfa.Enabled = false;
-                    alfa.TextChanged += textBox_TextChanged;
+                    controllo.Enabled = false;
+                    controllo.TextChanged += textBox_TextChanged;
                 }
             }
 
             //controllo che le textbox si abilito quando devono
-            foreach (Control alfa in tableLayoutPanelCentrale.Controls)
+            foreach (Control controllo in tableLayoutPanelCentrale.Controls)
             {
-                if (alfa is TextBox)
+                if (controllo is TextBox)
                 {
-                    alfa.Enabled = false;
-                    alfa.TextChanged += textBox_TextChanged;
+                    controllo.Enabled = false;
+                    controllo.TextChanged += textBox_TextChanged;
                 }
             }
            
@@ -350,7 +350,7 @@ namespace FiletorM
             string alto = Convert.ToString(comboBox1.SelectedValue);
 
             //aggiorno l'immagine di destra
-            string meTmpPassaggio01 = "";
+            string tipo = "";
 
             //riempiamo il tipo
             if (alto.Trim().Length > 0 && dst.Tables["DATIALTI"] != null)
@@ -366,10 +366,10 @@ namespace FiletorM
                 dv.RowFilter = "CODE_ALTO = '" + alto.Replace("'", "''") + "'";
                 if (dv.Count > 0)
                 {
-                    meTmpPassaggio01 = dv[0]["TIPO"].ToString();
+                    tipo = dv[0]["TIPO"].ToString();
                 }
 
-                if (meTmpPassaggio01 == "ISO" || meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF")
+                if (tipo == "ISO" || tipo == "UNC" || tipo == "UNF" || tipo == "UNEF")
                 {
                     pictureBoxSinistra.Image = Properties.Resources.sinistra;
                 }
@@ -377,7 +377,7 @@ namespace FiletorM
                 {
                     pictureBoxSinistra.Image = Properties.Resources.destra;
                 }
-                if (meTmpPassaggio01 == "")
+                if (tipo == "")
                 {
                     pictureBoxSinistra.Image = Properties.Resources.centro;
                 }
@@ -427,7 +427,7 @@ namespace FiletorM
 
 
                         //tolleranze e angoli
-                        if (meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF" || meTmpPassaggio01 == "BA" || meTmpPassaggio01 == "PG" || meTmpPassaggio01 == "G" || meTmpPassaggio01 == "WW" || meTmpPassaggio01 == "BSF")
+                        if (tipo == "UNC" || tipo == "UNF" || tipo == "UNEF" || tipo == "BA" || tipo == "PG" || tipo == "G" || tipo == "WW" || tipo == "BSF")
                         {
                             stp = dv01[0]["C03"].ToString();
                         }
@@ -436,19 +436,19 @@ namespace FiletorM
                             graphics.DrawString("p/1''= " + stp, myFont, myBrush, point_p1);
                         }
 
-                        if (meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF" || meTmpPassaggio01 == "ISO")
+                        if (tipo == "UNC" || tipo == "UNF" || tipo == "UNEF" || tipo == "ISO")
                             {
                              sang = "60°";
                             }
-                        if (meTmpPassaggio01 == "WW" || meTmpPassaggio01 == "BSF" || meTmpPassaggio01 == "G")
+                        if (tipo == "WW" || tipo == "BSF" || tipo == "G")
                         {
                             sang = "55°";
                         }
-                        if (meTmpPassaggio01 == "PG")
+                        if (tipo == "PG")
                         {
                             sang = "80°";
                         }
-                        if (meTmpPassaggio01 == "BA")
+                        if (tipo == "BA")
                         {
                             sang = "47,5°";
                         }
@@ -460,23 +460,23 @@ namespace FiletorM
 
                         
 
-                        if (meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF")
+                        if (tipo == "UNC" || tipo == "UNF" || tipo == "UNEF")
                         {
                             stdp = "0,14434P";
                         }
-                        if (meTmpPassaggio01 == "WW" || meTmpPassaggio01 == "BSF" || meTmpPassaggio01 == "G")
+                        if (tipo == "WW" || tipo == "BSF" || tipo == "G")
                         {
                             stdp = "0,13733P";
                         }
-                        if (meTmpPassaggio01 == "PG")
+                        if (tipo == "PG")
                         {
                             stdp = "0,107P";
                         }
-                        if (meTmpPassaggio01 == "BA")
+                        if (tipo == "BA")
                         {
                             stdp = "0,18083P";
                         }
-                        if (meTmpPassaggio01 != "UNC" && meTmpPassaggio01 != "UNF" && meTmpPassaggio01 != "UNEF" && meTmpPassaggio01 != "BA" && meTmpPassaggio01 != "PG" && meTmpPassaggio01 != "G" && meTmpPassaggio01 != "WW" && meTmpPassaggio01 != "BSF")
+                        if (tipo != "UNC" && tipo != "UNF" && tipo != "UNEF" && tipo != "BA" && tipo != "PG" && tipo != "G" && tipo != "WW" && tipo != "BSF")
                         {
                             stdp = dv01[0]["C03"].ToString();
                         }
@@ -505,7 +505,7 @@ namespace FiletorM
             string basso = Convert.ToString(comboBox2.SelectedValue);
 
             //aggiorno l'immagine di destra
-            string meTmpPassaggio01 = "";
+            string tipo = "";
 
             if (basso.Trim().Length > 0 && dst.Tables["DATIBASSI"] != null)
             {
@@ -516,9 +516,9 @@ namespace FiletorM
                 //angolo
                 string sang = "";
 
-                meTmpPassaggio01="ISO";
+                tipo="ISO";
 
-                if (meTmpPassaggio01 == "ISO" || meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF")
+                if (tipo == "ISO" || tipo == "UNC" || tipo == "UNF" || tipo == "UNEF")
                 {
                     pictureBoxSinistra.Image = Properties.Resources.sinistra;
                 }
@@ -526,7 +526,7 @@ namespace FiletorM
                 {
                     pictureBoxSinistra.Image = Properties.Resources.destra;
                 }
-                if (meTmpPassaggio01 == "")
+                if (tipo == "")
                 {
                     pictureBoxSinistra.Image = Properties.Resources.centro;
                 }
@@ -574,7 +574,7 @@ namespace FiletorM
 
 
                         //tolleranze e angoli
-                        if (meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF" || meTmpPassaggio01 == "BA" || meTmpPassaggio01 == "PG" || meTmpPassaggio01 == "G" || meTmpPassaggio01 == "WWW" || meTmpPassaggio01 == "BSF")
+                        if (tipo == "UNC" || tipo == "UNF" || tipo == "UNEF" || tipo == "BA" || tipo == "PG" || tipo == "G" || tipo == "WWW" || tipo == "BSF")
                         {
                             stp = dv[0]["C03"].ToString();
                         }
@@ -583,19 +583,19 @@ namespace FiletorM
                             graphics.DrawString("p/1''= " + stp, myFont, myBrush, point_p1);
                         }
 
-                        if (meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF" || meTmpPassaggio01 == "ISO")
+                        if (tipo == "UNC" || tipo == "UNF" || tipo == "UNEF" || tipo == "ISO")
                         {
                             sang = "60°";
                         }
-                        if (meTmpPassaggio01 == "WW" || meTmpPassaggio01 == "BSF" || meTmpPassaggio01 == "G")
+                        if (tipo == "WW" || tipo == "BSF" || tipo == "G")
                         {
                             sang = "55°";
                         }
-                        if (meTmpPassaggio01 == "PG")
+                        if (tipo == "PG")
                         {
                             sang = "80°";
                         }
-                        if (meTmpPassaggio01 == "BA")
+                        if (tipo == "BA")
                         {
                             sang = "47,5°";
                         }
@@ -607,23 +607,23 @@ namespace FiletorM
 
 
 
-                        if (meTmpPassaggio01 == "UNC" || meTmpPassaggio01 == "UNF" || meTmpPassaggio01 == "UNEF")
+                        if (tipo == "UNC" || tipo == "UNF" || tipo == "UNEF")
                         {
                             stdp = "0,14434P";
                         }
-                        if (meTmpPassaggio01 == "WW" || meTmpPassaggio01 == "BSF" || meTmpPassaggio01 == "G")
+                        if (tipo == "WW" || tipo == "BSF" || tipo == "G")
                         {
                             stdp = "0,13733P";
                         }
-                        if (meTmpPassaggio01 == "PG")
+                        if (tipo == "PG")
                         {
                             stdp = "0,107P";
                         }
-                        if (meTmpPassaggio01 == "BA")
+                        if (tipo == "BA")
                         {
                             stdp = "0,18083P";
                         }
-                        if (meTmpPassaggio01 != "UNC" && meTmpPassaggio01 != "UNF" && meTmpPassaggio01 != "UNEF" && meTmpPassaggio01 != "BA" && meTmpPassaggio01 != "PG" && meTmpPassaggio01 != "G" && meTmpPassaggio01 != "WWW" && meTmpPassaggio01 != "BSF")
+                        if (tipo != "UNC" && tipo != "UNF" && tipo != "UNEF" && tipo != "BA" && tipo != "PG" && tipo != "G" && tipo != "WWW" && tipo != "BSF")
                         {
                             stdp = dv[0]["C03"].ToString();
                         }
@@ -939,7 +939,7 @@ namespace FiletorM
 
         //NUOVO eventi per lo sviluppo del programma
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Form3_Load(object sender, EventArgs e)
         {
             ControllaNuovaVersione();
             
@@ -981,11 +981,11 @@ namespace FiletorM
                     }
 
                     //preparo la tabella che voglio utilizzare
-                    CloudTable msu = tableClient.GetTableReference("BralarexSoftwareUser");
+                    CloudTable tabella = tableClient.GetTableReference("BralarexSoftwareUser");
 
                     //Recupero il record
                     TableOperation retrieveOperation = TableOperation.Retrieve<BralarexSoftwareUser>(utenteWindows, Partizionekey);
-                    TableResult result = msu.Execute(retrieveOperation);
+                    TableResult result = tabella.Execute(retrieveOperation);
                     BralarexSoftwareUser RecuperatoDaTabella = null;
                     TableOperation aggiornaTabella = null;
 
@@ -1070,7 +1070,7 @@ namespace FiletorM
                     }
                     if (aggiornaTabella != null)
                     {
-                        msu.Execute(aggiornaTabella);
+                        tabella.Execute(aggiornaTabella);
                     }
                 }
                 catch (Exception)
@@ -1118,10 +1118,10 @@ namespace FiletorM
                 {
                     //determino la tabella
 
-                    CloudTable msu = tableClient.GetTableReference("BralarexSoftware");
+                    CloudTable tabella = tableClient.GetTableReference("BralarexSoftware");
 
                     TableOperation retrieveOperation = TableOperation.Retrieve<BralarexSoftware>(this.appName,"");
-                    TableResult result = msu.Execute(retrieveOperation);
+                    TableResult result = tabella.Execute(retrieveOperation);
 
                     if (result.Result != null)
                     {
@@ -1140,11 +1140,11 @@ namespace FiletorM
                 VersioneBralarex vm = new VersioneBralarex();
                 if (vm.IsToUpdate(versione_azure, versionLocale))
                 {
-                   string a = Vocabolario.newVersionAvailable;
-                   string b = Vocabolario.newVersionAvailable + "." + System.Environment.NewLine;
-                   b = b + Vocabolario.newVersionAvailable_downloadQuestion;                       
+                   string titolo = Vocabolario.newVersionAvailable;
+                   string messaggio = Vocabolario.newVersionAvailable + "." + System.Environment.NewLine;
+                   messaggio = messaggio + Vocabolario.newVersionAvailable_downloadQuestion;                       
 
-                    switch (System.Windows.Forms.MessageBox.Show(b, a, MessageBoxButtons.YesNoCancel))
+                    switch (System.Windows.Forms.MessageBox.Show(messaggio, titolo, MessageBoxButtons.YesNoCancel))
                     {
                         case System.Windows.Forms.DialogResult.Yes:
 
@@ -1208,14 +1208,14 @@ namespace FiletorM
 
             if (e.Error == null && !e.Cancelled && System.IO.File.Exists(localPath))
             {
-                string a = Vocabolario.newVersionAvailable;
-                string b = Vocabolario.DownloadCompleted + "." + System.Environment.NewLine;
-                b = b + Vocabolario.CloseApplication + "." + System.Environment.NewLine;
-                string c = b;
-                b = c + Vocabolario.FileInTheFolder + " " + localPath + System.Environment.NewLine;
-                b = b + Vocabolario.onYourDesktop;                 
+                string titolo = Vocabolario.newVersionAvailable;
+                string messaggio = Vocabolario.DownloadCompleted + "." + System.Environment.NewLine;
+                messaggio = messaggio + Vocabolario.CloseApplication + "." + System.Environment.NewLine;
+                string c = messaggio;
+                messaggio = c + Vocabolario.FileInTheFolder + " " + localPath + System.Environment.NewLine;
+                messaggio = messaggio + Vocabolario.onYourDesktop;                 
 
-                System.Windows.Forms.MessageBox.Show(b, a);
+                System.Windows.Forms.MessageBox.Show(messaggio, titolo);
             }
             else
             {
@@ -1247,20 +1247,20 @@ namespace FiletorM
 
         public string GetPublicIP()
         {
-            string direction = "";
+            string address = "";
             WebRequest request = WebRequest.Create("http://checkip.dyndns.org/");
             using (WebResponse response = request.GetResponse())
             using (StreamReader stream = new StreamReader(response.GetResponseStream()))
             {
-                direction = stream.ReadToEnd();
+                address = stream.ReadToEnd();
             }
 
             //Cuatro partes da IP address. you must remove the rest.
-            int first = direction.IndexOf("Address: ") + 9;
-            int last = direction.LastIndexOf("</body>");
-            direction = direction.Substring(first, last - first);
+            int first = address.IndexOf("Address: ") + 9;
+            int last = address.LastIndexOf("</body>");
+            address = address.Substring(first, last - first);
 
-            return direction;
+            return address;
         }
 
 
@@ -1544,7 +1544,7 @@ namespace FiletorM
 
         }//fine funzione
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolStripButtonExit_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -1590,20 +1590,20 @@ namespace FiletorM
         private void riempieComboAlto()
         {
             string b = " TIPO = '' OR";
-            string bA = "";
+            string bBA = "";
             if (checkBoxBA.Checked)
             {
-                bA = " TIPO = 'BA' OR";
+                bBA = " TIPO = 'BA' OR";
             }
-            string bG = "";
+            string bPG = "";
             if (checkBoxPG.Checked)
             {
-                bG = " TIPO = 'PG' OR";
+                bPG = " TIPO = 'PG' OR";
             }
-            string bGG = "";
+            string bG = "";
             if (checkBoxG.Checked)
             {
-                bGG = " TIPO = 'G' OR";
+                bG = " TIPO = 'G' OR";
             }
             string bWW = "";
             if (checkBoxWW.Checked)
@@ -1631,7 +1631,7 @@ namespace FiletorM
                 bUNC = " TIPO = 'UNC' OR";
             }
 
-            string bTOTALE = b + bA + bG + bGG + bWW + bBSF + bUNF + bUNEF + bUNC;
+            string bTOTALE = b + bBA + bPG + bG + bWW + bBSF + bUNF + bUNEF + bUNC;
 
             bTOTALE = bTOTALE.Substring(0, bTOTALE.Length - 2);
 
