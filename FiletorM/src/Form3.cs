@@ -289,12 +289,10 @@ namespace FiletorM
         //Funzioni per la gestione dei files Db
         private void GestioneFileDB()
         {
-            string localappdata = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string allappdata = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
-            string appDatadirname = allappdata;
             //Verifico che esista la cartella bralarex
-            string pathbralarex = Path.Combine(appDatadirname, "Bralarex");
+            string pathbralarex = Path.Combine(allappdata, "Bralarex");
             if (!Directory.Exists(pathbralarex))
             { Directory.CreateDirectory(pathbralarex); }
             //Verifico che esista la cartella
@@ -330,16 +328,16 @@ namespace FiletorM
             string pathtempfile = Path.GetTempPath();
             
             //scrivo il file temporaneo decriptato            
-            File.WriteAllText(pathtempfile.ToString() + "tmpfltr", Properties.Resources.filetordb);
+            File.WriteAllText(pathtempfile + "tmpfltr", Properties.Resources.filetordb);
             //cripta il database
-            CriptiamoILDatabase(pathtempfile.ToString() + "tmpfltr", nomefiledb,true);
+            CriptiamoILDatabase(pathtempfile + "tmpfltr", nomefiledb,true);
 
 
 
             //cancella il file temporaneo
-            if (File.Exists(pathtempfile.ToString() + "tmpfltr"))
+            if (File.Exists(pathtempfile + "tmpfltr"))
             {
-                File.Delete(pathtempfile.ToString() + "tmpfltr");
+                File.Delete(pathtempfile + "tmpfltr");
             }
         }
         //Fine gestione file Db
@@ -453,7 +451,7 @@ namespace FiletorM
                             sang = "47,5°";
                         }
 
-                        if (sang.ToString().Trim().Length > 0)
+                        if (sang.Trim().Length > 0)
                         {
                             graphics.DrawString("< = " + sang, myFont, myBrush, point_angolo);
                         }
@@ -600,7 +598,7 @@ namespace FiletorM
                             sang = "47,5°";
                         }
 
-                        if (sang.ToString().Trim().Length > 0)
+                        if (sang.Trim().Length > 0)
                         {
                             graphics.DrawString("< = " + sang, myFont, myBrush, point_angolo);
                         }
@@ -693,13 +691,11 @@ namespace FiletorM
 
                     //parte alto
                     var codealto = xmlDoc.SelectNodes("//COMBOALTO/CODE_ALTO");
-                    XmlNode tmpX;
                     if (codealto.Count > 0)
                     {
                         foreach (XmlNode node in codealto)
                         {
-                            tmpX = node;                            
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }                  
 
@@ -708,8 +704,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in tipo)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     //parte alto 2
@@ -719,8 +714,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in codealto2)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c01 = xmlDoc.SelectNodes("//DATIALTI/C01");
@@ -728,8 +722,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c01)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c02 = xmlDoc.SelectNodes("//DATIALTI/C02");
@@ -737,8 +730,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c02)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c03 = xmlDoc.SelectNodes("//DATIALTI/C03");
@@ -746,8 +738,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c03)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c04 = xmlDoc.SelectNodes("//DATIALTI/C04");
@@ -755,8 +746,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c04)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c05 = xmlDoc.SelectNodes("//DATIALTI/C05");
@@ -764,8 +754,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c05)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c06 = xmlDoc.SelectNodes("//DATIALTI/C06");
@@ -773,8 +762,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c06)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -783,8 +771,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c07)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -793,8 +780,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c08)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -803,8 +789,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c09)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -814,8 +799,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in codebasso)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -824,8 +808,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in codebasso2)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -834,8 +817,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c01b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c02b = xmlDoc.SelectNodes("//DATIBASSI/C02");
@@ -843,8 +825,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c02b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c03b = xmlDoc.SelectNodes("//DATIBASSI/C03");
@@ -852,8 +833,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c03b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c04b = xmlDoc.SelectNodes("//DATIBASSI/C04");
@@ -861,8 +841,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c04b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c05b = xmlDoc.SelectNodes("//DATIBASSI/C05");
@@ -870,8 +849,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c05b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
                     var c06b = xmlDoc.SelectNodes("//DATIBASSI/C06");
@@ -879,8 +857,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c06b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -889,8 +866,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c07b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -899,8 +875,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c08b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -909,8 +884,7 @@ namespace FiletorM
                     {
                         foreach (XmlNode node in c09b)
                         {
-                            tmpX = node;
-                            tmpX.InnerText = cript3DES.EncryptData(tmpX.InnerText);
+                            node.InnerText = cript3DES.EncryptData(node.InnerText);
                         }
                     }
 
@@ -918,11 +892,11 @@ namespace FiletorM
                 }
                 catch (XmlException x)
                 {
-                    MessageBox.Show(x.Message.ToString());
+                    MessageBox.Show(x.Message);
                 }
                 catch (Exception exe)
                 {
-                    MessageBox.Show(exe.Message.ToString());
+                    MessageBox.Show(exe.Message);
                 }
                 finally
                 {                  
@@ -943,7 +917,7 @@ namespace FiletorM
         {
             ControllaNuovaVersione();
             
-            Task tsk = Task.Run(() => LogSuAzure());
+            Task.Run(() => LogSuAzure());
         }
 
         private void LogSuAzure()
@@ -1183,12 +1157,10 @@ namespace FiletorM
             }
 
             //preparo la stringa con il percorso completo alz file remoto
-            string remotePath = null;
-            remotePath = remoteDirName + fileName;
+            string remotePath = remoteDirName + fileName;
 
             //preparo il percorso completo al file locale
-            string localPath = null;
-            localPath = Path.Combine(localState, fileName);
+            string localPath = Path.Combine(localState, fileName);
 
             //queste istruzioni usano la variabile wbc e la funzione wbc_DownloadFileCompleted definita nel form come after method. Quest'ultima rimane dal lato client.
 
@@ -1211,8 +1183,7 @@ namespace FiletorM
                 string titolo = Vocabolario.newVersionAvailable;
                 string messaggio = Vocabolario.DownloadCompleted + "." + System.Environment.NewLine;
                 messaggio = messaggio + Vocabolario.CloseApplication + "." + System.Environment.NewLine;
-                string c = messaggio;
-                messaggio = c + Vocabolario.FileInTheFolder + " " + localPath + System.Environment.NewLine;
+                messaggio = messaggio + Vocabolario.FileInTheFolder + " " + localPath + System.Environment.NewLine;
                 messaggio = messaggio + Vocabolario.onYourDesktop;                 
 
                 System.Windows.Forms.MessageBox.Show(messaggio, titolo);
