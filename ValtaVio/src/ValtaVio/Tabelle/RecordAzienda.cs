@@ -284,7 +284,7 @@ namespace ValtaVio.Tabelle
             }
             catch (Exception err)
             {
-                System.Windows.Forms.MessageBox.Show(err.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(err.Message);
             }
         }
 
@@ -305,13 +305,13 @@ namespace ValtaVio.Tabelle
                 stringa = string.Format(stringa, id);
 
                 XmlNode nodo = settings.CercaNodoXPath(stringa);
-                this.Codice = nodo.Attributes["nome"].Value.ToString();
+                this.Codice = nodo.Attributes["nome"].Value;
                 this.DatabaseBralarex.NomeAzienda = this.Codice;
 
             }
             catch (Exception err)
             {
-                System.Windows.Forms.MessageBox.Show(err.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(err.Message);
                 return;
             }
 
@@ -366,32 +366,32 @@ namespace ValtaVio.Tabelle
                     DataTable tabellaTabelle = new DataTable();
                     tabellaTabelle.TableName = "TABELLE";
 
-                    System.Data.DataColumn myDataTabled0 = new DataColumn();
-                    myDataTabled0.ColumnName = "NOME";
-                    myDataTabled0.DataType = System.Type.GetType("System.String");
-                    myDataTabled0.DefaultValue = "";
-                    tabellaTabelle.Columns.Add(myDataTabled0);
+                    System.Data.DataColumn colonnaNome = new DataColumn();
+                    colonnaNome.ColumnName = "NOME";
+                    colonnaNome.DataType = System.Type.GetType("System.String");
+                    colonnaNome.DefaultValue = "";
+                    tabellaTabelle.Columns.Add(colonnaNome);
 
-                    System.Data.DataColumn myDataTable0 = new DataColumn();
-                    myDataTable0.ColumnName = "CONTATORE";
-                    myDataTable0.DataType = System.Type.GetType("System.String");
-                    myDataTable0.DefaultValue = "";
-                    tabellaTabelle.Columns.Add(myDataTable0);
-
-
-                    System.Data.DataColumn myDataTable = new DataColumn();
-                    myDataTable.ColumnName = "DESCRIZIONE";
-                    myDataTable.DataType = System.Type.GetType("System.String");
-                    myDataTable.DefaultValue = "";
-                    tabellaTabelle.Columns.Add(myDataTable);
+                    System.Data.DataColumn colonnaContatore = new DataColumn();
+                    colonnaContatore.ColumnName = "CONTATORE";
+                    colonnaContatore.DataType = System.Type.GetType("System.String");
+                    colonnaContatore.DefaultValue = "";
+                    tabellaTabelle.Columns.Add(colonnaContatore);
 
 
+                    System.Data.DataColumn colonnaDescrizione = new DataColumn();
+                    colonnaDescrizione.ColumnName = "DESCRIZIONE";
+                    colonnaDescrizione.DataType = System.Type.GetType("System.String");
+                    colonnaDescrizione.DefaultValue = "";
+                    tabellaTabelle.Columns.Add(colonnaDescrizione);
 
-                    System.Data.DataColumn myDataTable2 = new DataColumn();
-                    myDataTable2.ColumnName = "IDDATABASE";
-                    myDataTable2.DataType = System.Type.GetType("System.Int32");
-                    myDataTable2.DefaultValue = 0;
-                    tabellaTabelle.Columns.Add(myDataTable2);
+
+
+                    System.Data.DataColumn colonnaIdDatabase = new DataColumn();
+                    colonnaIdDatabase.ColumnName = "IDDATABASE";
+                    colonnaIdDatabase.DataType = System.Type.GetType("System.Int32");
+                    colonnaIdDatabase.DefaultValue = 0;
+                    tabellaTabelle.Columns.Add(colonnaIdDatabase);
 
 
 
@@ -404,22 +404,22 @@ namespace ValtaVio.Tabelle
                             elemento = (System.Xml.XmlElement)ogg;
 
 
-                            System.Data.DataRow myDataende;
-                            myDataende = tabellaTabelle.NewRow();
+                            System.Data.DataRow nuovaRiga;
+                            nuovaRiga = tabellaTabelle.NewRow();
 
                             // A missing attribute makes GetNamedItem return null, so reading Value
                             // throws. The catch below then shows the message, TABELLE is never
                             // added, and the override step is skipped.
-                            myDataende["NOME"] = elemento.Attributes.GetNamedItem("nome").Value;
-                            myDataende["CONTATORE"] = elemento.Attributes.GetNamedItem("contatore").Value;
+                            nuovaRiga["NOME"] = elemento.Attributes.GetNamedItem("nome").Value;
+                            nuovaRiga["CONTATORE"] = elemento.Attributes.GetNamedItem("contatore").Value;
 
                             // The attribute text goes into an Int32 column and is converted on
                             // assignment. Non-numeric text throws and ends up in the same catch.
-                            myDataende["IDDATABASE"] = elemento.Attributes.GetNamedItem("iddatabase").Value;
+                            nuovaRiga["IDDATABASE"] = elemento.Attributes.GetNamedItem("iddatabase").Value;
                             // The description comes from the element's inner text, not from an
                             // attribute.
-                            myDataende["DESCRIZIONE"] = elemento.InnerText;
-                            tabellaTabelle.Rows.Add(myDataende);
+                            nuovaRiga["DESCRIZIONE"] = elemento.InnerText;
+                            tabellaTabelle.Rows.Add(nuovaRiga);
 
 
                         }
@@ -435,7 +435,7 @@ namespace ValtaVio.Tabelle
             }
             catch (Exception err)
             {
-                System.Windows.Forms.MessageBox.Show(err.Message.ToString());
+                System.Windows.Forms.MessageBox.Show(err.Message);
             }
 
 
@@ -450,94 +450,94 @@ namespace ValtaVio.Tabelle
 
             stringa2 = "*/DITTA[@nome='{0}']/DATABASES/DATABASE";
             stringa2 = string.Format(stringa2, Codice);
-            System.Xml.XmlNodeList listaTabelle2 = settings.CaricaListaNodiXPATH(stringa2);
+            System.Xml.XmlNodeList listaDatabase = settings.CaricaListaNodiXPATH(stringa2);
 
 
-            DataTable tabellaTabelle2 = new DataTable();
-            tabellaTabelle2.TableName = "TIPIDATABASE";
+            DataTable tabellaTipiDatabase = new DataTable();
+            tabellaTipiDatabase.TableName = "TIPIDATABASE";
 
-            System.Data.DataColumn myDataTablea0 = new DataColumn();
-            myDataTablea0.ColumnName = "IDDATABASE";
-            myDataTablea0.DataType = System.Type.GetType("System.Int32");
-            myDataTablea0.DefaultValue = 0;
-            tabellaTabelle2.Columns.Add(myDataTablea0);
+            System.Data.DataColumn colonnaId = new DataColumn();
+            colonnaId.ColumnName = "IDDATABASE";
+            colonnaId.DataType = System.Type.GetType("System.Int32");
+            colonnaId.DefaultValue = 0;
+            tabellaTipiDatabase.Columns.Add(colonnaId);
 
-            System.Data.DataColumn myDataTablea1 = new DataColumn();
-            myDataTablea1.ColumnName = "DRIVE";
-            myDataTablea1.DataType = System.Type.GetType("System.String");
-            myDataTablea1.DefaultValue = "";
-            tabellaTabelle2.Columns.Add(myDataTablea1);
+            System.Data.DataColumn colonnaDrive = new DataColumn();
+            colonnaDrive.ColumnName = "DRIVE";
+            colonnaDrive.DataType = System.Type.GetType("System.String");
+            colonnaDrive.DefaultValue = "";
+            tabellaTipiDatabase.Columns.Add(colonnaDrive);
 
-            System.Data.DataColumn myDataTablea2 = new DataColumn();
-            myDataTablea2.ColumnName = "TIPO";
-            myDataTablea2.DataType = System.Type.GetType("System.String");
-            myDataTablea2.DefaultValue = "";
-            tabellaTabelle2.Columns.Add(myDataTablea2);
-
-
-            System.Data.DataColumn myDataTablea3 = new DataColumn();
-            myDataTablea3.ColumnName = "UTENTE";
-            myDataTablea3.DataType = System.Type.GetType("System.String");
-            myDataTablea3.DefaultValue = "";
-            tabellaTabelle2.Columns.Add(myDataTablea3);
-
-            System.Data.DataColumn myDataTablea4 = new DataColumn();
-            myDataTablea4.ColumnName = "NOMEDATABASE";
-            myDataTablea4.DataType = System.Type.GetType("System.String");
-            myDataTablea4.DefaultValue = "";
-            tabellaTabelle2.Columns.Add(myDataTablea4);
-
-            System.Data.DataColumn myDataTablea5 = new DataColumn();
-            myDataTablea5.ColumnName = "PWD";
-            myDataTablea5.DataType = System.Type.GetType("System.String");
-            myDataTablea5.DefaultValue = "";
-            tabellaTabelle2.Columns.Add(myDataTablea5);
-
-            System.Data.DataColumn myDataTablea6 = new DataColumn();
-            myDataTablea6.ColumnName = "SERVER";
-            myDataTablea6.DataType = System.Type.GetType("System.String");
-            myDataTablea6.DefaultValue = "";
-            tabellaTabelle2.Columns.Add(myDataTablea6);
+            System.Data.DataColumn colonnaTipo = new DataColumn();
+            colonnaTipo.ColumnName = "TIPO";
+            colonnaTipo.DataType = System.Type.GetType("System.String");
+            colonnaTipo.DefaultValue = "";
+            tabellaTipiDatabase.Columns.Add(colonnaTipo);
 
 
-            if (listaTabelle2.Count > 0)
+            System.Data.DataColumn colonnaUtente = new DataColumn();
+            colonnaUtente.ColumnName = "UTENTE";
+            colonnaUtente.DataType = System.Type.GetType("System.String");
+            colonnaUtente.DefaultValue = "";
+            tabellaTipiDatabase.Columns.Add(colonnaUtente);
+
+            System.Data.DataColumn colonnaNomeDatabase = new DataColumn();
+            colonnaNomeDatabase.ColumnName = "NOMEDATABASE";
+            colonnaNomeDatabase.DataType = System.Type.GetType("System.String");
+            colonnaNomeDatabase.DefaultValue = "";
+            tabellaTipiDatabase.Columns.Add(colonnaNomeDatabase);
+
+            System.Data.DataColumn colonnaPwd = new DataColumn();
+            colonnaPwd.ColumnName = "PWD";
+            colonnaPwd.DataType = System.Type.GetType("System.String");
+            colonnaPwd.DefaultValue = "";
+            tabellaTipiDatabase.Columns.Add(colonnaPwd);
+
+            System.Data.DataColumn colonnaServer = new DataColumn();
+            colonnaServer.ColumnName = "SERVER";
+            colonnaServer.DataType = System.Type.GetType("System.String");
+            colonnaServer.DefaultValue = "";
+            tabellaTipiDatabase.Columns.Add(colonnaServer);
+
+
+            if (listaDatabase.Count > 0)
             {
-                foreach (object ogg in listaTabelle2)
+                foreach (object ogg in listaDatabase)
                 {
                     System.Xml.XmlElement elemento;
                     elemento = (System.Xml.XmlElement)ogg;
 
-                    System.Data.DataRow myDataende;
-                    myDataende = tabellaTabelle2.NewRow();
+                    System.Data.DataRow nuovaRiga;
+                    nuovaRiga = tabellaTipiDatabase.NewRow();
 
                     // This loop has no try, unlike the tabelle.xml block. A missing attribute
                     // makes GetNamedItem return null, and reading Value then throws out of the
                     // whole method.
-                    myDataende["IDDATABASE"] = elemento.Attributes.GetNamedItem("id").Value;
+                    nuovaRiga["IDDATABASE"] = elemento.Attributes.GetNamedItem("id").Value;
                     
-                    myDataende["DRIVE"] = elemento.Attributes.GetNamedItem("drive").Value;
-                    myDataende["TIPO"] = elemento.Attributes.GetNamedItem("tipo").Value;
-                    myDataende["UTENTE"] = elemento.Attributes.GetNamedItem("utente").Value;
+                    nuovaRiga["DRIVE"] = elemento.Attributes.GetNamedItem("drive").Value;
+                    nuovaRiga["TIPO"] = elemento.Attributes.GetNamedItem("tipo").Value;
+                    nuovaRiga["UTENTE"] = elemento.Attributes.GetNamedItem("utente").Value;
                     // The database name comes from the element's inner text, not from an
                     // attribute.
-                    myDataende["NOMEDATABASE"] = elemento.InnerText;
-                    myDataende["PWD"] = elemento.Attributes.GetNamedItem("pwd").Value;
-                    myDataende["SERVER"] = elemento.Attributes.GetNamedItem("server").Value;
+                    nuovaRiga["NOMEDATABASE"] = elemento.InnerText;
+                    nuovaRiga["PWD"] = elemento.Attributes.GetNamedItem("pwd").Value;
+                    nuovaRiga["SERVER"] = elemento.Attributes.GetNamedItem("server").Value;
 
 
-                    tabellaTabelle2.Rows.Add(myDataende);
+                    tabellaTipiDatabase.Rows.Add(nuovaRiga);
 
                     // Only the database with id 1 becomes this company's default connection, which
                     // is the one CaricaTabella copies into every known table. If several nodes
                     // have id 1, the last one read wins.
-                    if (Convert.ToInt32(myDataende["IDDATABASE"]) == 1)
+                    if (Convert.ToInt32(nuovaRiga["IDDATABASE"]) == 1)
                     {
-                        my_driveDatabase = myDataende["DRIVE"].ToString();
-                        my_tipoDatabase = myDataende["TIPO"].ToString();
-                        my_utenteDatabase = myDataende["UTENTE"].ToString();
-                        my_nomeDatabase = myDataende["NOMEDATABASE"].ToString();
-                        my_pwdDatabase = myDataende["PWD"].ToString();
-                        my_nomeServer = myDataende["SERVER"].ToString();
+                        my_driveDatabase = nuovaRiga["DRIVE"].ToString();
+                        my_tipoDatabase = nuovaRiga["TIPO"].ToString();
+                        my_utenteDatabase = nuovaRiga["UTENTE"].ToString();
+                        my_nomeDatabase = nuovaRiga["NOMEDATABASE"].ToString();
+                        my_pwdDatabase = nuovaRiga["PWD"].ToString();
+                        my_nomeServer = nuovaRiga["SERVER"].ToString();
                     }
 
                 }
@@ -551,7 +551,7 @@ namespace ValtaVio.Tabelle
                 my_driveDatabase = "SQLSERVER";
             }
 
-            ds.Tables.Add(tabellaTabelle2);
+            ds.Tables.Add(tabellaTipiDatabase);
 
             
             // This must run after the DATABASES loop. CaricaTabella copies the current my_*
@@ -598,8 +598,6 @@ namespace ValtaVio.Tabelle
 
 
 
-                    // è comunque un solo tipo
-                    System.Data.DataRelation datab = ds.Tables["TABELLE"].ParentRelations[0];
                     // This row is the one in TIPIDATABASE whose IDDATABASE matches this table's.
                     // It holds the connection the table is bound to, instead of the id 1
                     // connection the defaults use.
@@ -892,23 +890,23 @@ namespace ValtaVio.Tabelle
         /// </summary>
         public  void CaricaTabella(string nome, string contatore, string descrizione)
         {
-            TabellaBralarex tabellaEdificio = new TabellaBralarex();
-            tabellaEdificio.NomeTabella = nome;
-            tabellaEdificio.Descrizione = descrizione;
-            tabellaEdificio.NomeContatore = contatore;
-            tabellaEdificio.IdDatabase  = 1 ;
-            tabellaEdificio.DriveDatabase = my_driveDatabase;
-            tabellaEdificio.TipoDatabase = my_tipoDatabase;
-            tabellaEdificio.UtenteDatabase = my_utenteDatabase;
-            tabellaEdificio.NomeDatabase= my_nomeDatabase;
-            tabellaEdificio.PwdDatabase = my_pwdDatabase;
-            tabellaEdificio.NomeServer= my_nomeServer;
+            TabellaBralarex tabella = new TabellaBralarex();
+            tabella.NomeTabella = nome;
+            tabella.Descrizione = descrizione;
+            tabella.NomeContatore = contatore;
+            tabella.IdDatabase  = 1 ;
+            tabella.DriveDatabase = my_driveDatabase;
+            tabella.TipoDatabase = my_tipoDatabase;
+            tabella.UtenteDatabase = my_utenteDatabase;
+            tabella.NomeDatabase= my_nomeDatabase;
+            tabella.PwdDatabase = my_pwdDatabase;
+            tabella.NomeServer= my_nomeServer;
 
             // The location is copied into each table, so it must be set before registering tables
             // for them to carry it.
-            tabellaEdificio.location = this.location;
+            tabella.location = this.location;
 
-            DatabaseBralarex.Add(tabellaEdificio);
+            DatabaseBralarex.Add(tabella);
         }
 
     }
