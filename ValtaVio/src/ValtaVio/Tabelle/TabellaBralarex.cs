@@ -21,7 +21,7 @@ namespace ValtaVio.Tabelle
         private string sNomeDatabase = "";
         private string sNomeServer = "";
         private string sPwdDatabase = "";
-        private int _location = 0;
+        private int _location = nondefinita;
         private bool bDebugWeb = false;
         private string webServiceUrl = "";
         private bool bAvviaDebug = false;
@@ -285,7 +285,7 @@ namespace ValtaVio.Tabelle
         public string Provider()
         {
             BralarexDBWrapper dbwrap = BralarexDBWrapper.GetADONETWrapper(sDriveDatabase);
-            return dbwrap.PROVIDER.ToString();
+            return dbwrap.PROVIDER;
         }
         /// <summary>
         /// Stringa di connessione a database
@@ -400,22 +400,16 @@ namespace ValtaVio.Tabelle
                     if (!bDebugWeb)
                     {
                         string pathstampa = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Bralarex\Temp\";
-                        CreaScriviFile debug = null;
                         try
                         {
-                            debug = new CreaScriviFile(pathstampa + @"\debugquery" + (i) + ".txt", query[i]);
+                            new CreaScriviFile(pathstampa + @"\debugquery" + i + ".txt", query[i]);
                         }
                         catch { }
-                        finally
-                        {
-                            debug = null;
-                        }
                     }
                     else
                     {
                         if (_arrayQuery != null)
                         {
-                            _arrayQuery = null;
                             _arrayQuery = new string[query.Length];
                             for (int k = 0; k < query.Length; k++)
                             {
@@ -441,22 +435,16 @@ namespace ValtaVio.Tabelle
                     if (!bDebugWeb)
                     {
                         string pathstampa = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Bralarex\Temp\";
-                        CreaScriviFile debug = null;
                         try
                         {
-                            debug = new CreaScriviFile(pathstampa + @"\" + nomefile + "_" + i + ".txt", query[i]);
+                            new CreaScriviFile(pathstampa + @"\" + nomefile + "_" + i + ".txt", query[i]);
                         }
                         catch { }
-                        finally
-                        {
-                            debug = null;
-                        }
                     }
                     else
                     {
                         if (_arrayQuery != null)
                         {
-                            _arrayQuery = null;
                             _arrayQuery = new string[query.Length];
                             for (int k = 0; k < query.Length; k++)
                             {
@@ -479,21 +467,15 @@ namespace ValtaVio.Tabelle
                 if (!bDebugWeb)
                 {
                     string pathstampa = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Bralarex\Temp\";
-                    CreaScriviFile debug = null;
                     try
                     {
-                        debug = new CreaScriviFile(pathstampa + @"\debugquery.txt", query);
+                        new CreaScriviFile(pathstampa + @"\debugquery.txt", query);
                     }
                     catch { }
-                    finally
-                    {
-                        debug = null;
-                    }
                 }
                 else {
                     if (_arrayQuery != null)
                     {
-                        _arrayQuery = null;
                         _arrayQuery = new string[1];
                         _arrayQuery[0] = query;
                     }
@@ -511,22 +493,16 @@ namespace ValtaVio.Tabelle
                 if (!bDebugWeb)
                 {
                     string pathstampa = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Bralarex\Temp\";
-                    CreaScriviFile debug = null;
                     try
                     {
-                        debug = new CreaScriviFile(pathstampa + @"\" + nomefile + ".txt", query);
+                        new CreaScriviFile(pathstampa + @"\" + nomefile + ".txt", query);
                     }
                     catch { }
-                    finally
-                    {
-                        debug = null;
-                    }
                 }
                 else
                 {
                     if (_arrayQuery != null)
                     {
-                        _arrayQuery = null;
                         _arrayQuery = new string[1];
                         _arrayQuery[0] = query;
                     }
@@ -598,8 +574,8 @@ namespace ValtaVio.Tabelle
             query = String.Format(query, NomeContatore, NomeTabella);
             if (AvviaDebug)
             {
-                string[] stampaa = { query };
-                DebugQuery(stampaa, "ultimo_contatore");
+                string[] stampaquery = { query };
+                DebugQuery(stampaquery, "ultimo_contatore");
             }
             return RicercaInt(query);
         }
@@ -610,8 +586,8 @@ namespace ValtaVio.Tabelle
             query = String.Format(query, campo, NomeTabella);
             if (AvviaDebug)
             {
-                string[] stampaa = { query };
-                DebugQuery(stampaa, "ultimo_contatore");
+                string[] stampaquery = { query };
+                DebugQuery(stampaquery, "ultimo_contatore");
             }
             return RicercaInt(query);
         }
@@ -910,7 +886,7 @@ namespace ValtaVio.Tabelle
                         }
                     }
                 }
-                nullvalore[indirizzosql] = (AggiornaCampiVuotiANullStringa(tabellacampi.ColumnName, tabellacampi.AllowDBNull, true));
+                nullvalore[indirizzosql] = AggiornaCampiVuotiANullStringa(tabellacampi.ColumnName, tabellacampi.AllowDBNull, true);
                 indirizzosql++;
             }
             return nullvalore;
