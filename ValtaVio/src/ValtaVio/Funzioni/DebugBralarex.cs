@@ -76,7 +76,7 @@ namespace ValtaVio.Funzioni
 
            for(int i = 0; i < r.Table.Columns.Count; i++)
            {
-               s += r.Table.Columns[i].ColumnName.ToString() + ";" + r[i].ToString() + Environment.NewLine ;
+               s += r.Table.Columns[i].ColumnName + ";" + r[i].ToString() + Environment.NewLine ;
            }
 
            try
@@ -552,7 +552,7 @@ namespace ValtaVio.Funzioni
 
         public int LunghezzaMax(float s1, float s2)
         {
-            return LunghezzaMax(Convert.ToInt32( Math.Ceiling(Convert.ToDouble(s1))), Convert.ToInt32(Math.Ceiling(Convert.ToDouble(s2))));
+            return LunghezzaMax(Convert.ToInt32(Math.Ceiling(s1)), Convert.ToInt32(Math.Ceiling(s2)));
         }
 
         public int LunghezzaMax(float [] v)
@@ -562,7 +562,7 @@ namespace ValtaVio.Funzioni
                 int[] valoriI = new int[v.Length];
                 for(int i=0;i<v.Length;i++)
                 {
-                    valoriI[i] = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(v[i])));
+                    valoriI[i] = Convert.ToInt32(Math.Ceiling(v[i]));
 
                 }
                 return LunghezzaMax(valoriI);
@@ -571,7 +571,7 @@ namespace ValtaVio.Funzioni
             {
                 if (v.Length == 1)
                 {
-                    return Convert.ToInt32(Math.Ceiling(Convert.ToDouble(v[0])));
+                    return Convert.ToInt32(Math.Ceiling(v[0]));
                 }
                 else
                 {
@@ -677,9 +677,7 @@ namespace ValtaVio.Funzioni
        
         public static string RegxOrarioMatematico()
         {
-            string s = "";
-            s = @"^((0?[1-9]|1[012])([0-5][0-9]){0,2})$|^([01][0-9]|2[0-3])([0-5][0-9]){0,2}$|^(0){1}$";
-            return s;
+            return @"^((0?[1-9]|1[012])([0-5][0-9]){0,2})$|^([01][0-9]|2[0-3])([0-5][0-9]){0,2}$|^(0){1}$";
         }
         
 

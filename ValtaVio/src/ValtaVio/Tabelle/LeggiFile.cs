@@ -8,11 +8,11 @@ namespace ValtaVio.Tabelle
     {
 
         private string FILE_NAME = @"C:\MyFile.txt";
-        private string eRRORE = @"ERRORE : file non esistente";
+        private string errore = @"ERRORE : file non esistente";
 
         public string ERRORE
         {
-            get { return eRRORE;}
+            get { return errore;}
         }
         
         public LeggiFile()
