@@ -1624,7 +1624,7 @@ namespace FiletorM
 
         }
 
-        private void toolStripButton2_Click_1(object sender, EventArgs e)
+        private void toolStripButton2_Click(object sender, EventArgs e)
         {
 
         }
