@@ -6,9 +6,9 @@ namespace Dorrovel.Azure
     public class BralarexSoftwareUser : TableEntity
     {
 
-        public BralarexSoftwareUser(string chiave1, string applicazione = "")
+        public BralarexSoftwareUser(string utente, string applicazione = "")
         {
-            this.PartitionKey = chiave1;
+            this.PartitionKey = utente;
             this.RowKey = applicazione;
         }
         /// <summary>

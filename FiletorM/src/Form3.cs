@@ -947,7 +947,7 @@ namespace FiletorM
                     //preparo i dati per il tipo e l'id
 
                     string utenteWindows = "";
-                    string Partizionekey = this.appName;
+                    string applicazione = this.appName;
 
                     if (utenteWindows.Trim().Length == 0)
                     {
@@ -958,7 +958,7 @@ namespace FiletorM
                     CloudTable tabella = tableClient.GetTableReference("BralarexSoftwareUser");
 
                     //Recupero il record
-                    TableOperation retrieveOperation = TableOperation.Retrieve<BralarexSoftwareUser>(utenteWindows, Partizionekey);
+                    TableOperation retrieveOperation = TableOperation.Retrieve<BralarexSoftwareUser>(utenteWindows, applicazione);
                     TableResult result = tabella.Execute(retrieveOperation);
                     BralarexSoftwareUser RecuperatoDaTabella = null;
                     TableOperation aggiornaTabella = null;
@@ -1008,7 +1008,7 @@ namespace FiletorM
                     }
                     else
                     {
-                        RecuperatoDaTabella = new BralarexSoftwareUser(utenteWindows, Partizionekey);
+                        RecuperatoDaTabella = new BralarexSoftwareUser(utenteWindows, applicazione);
                         RecuperatoDaTabella.Timestamp = DateTime.Now;
 
                         RecuperatoDaTabella.Licenza = "FREE";
