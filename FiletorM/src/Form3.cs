@@ -663,7 +663,6 @@ namespace FiletorM
                
 
 
-        //Funzioni varie invariate
         /// <summary>
         /// Gets the application's path on the filesystem
         /// </summary>
@@ -908,10 +907,8 @@ namespace FiletorM
             
         }
 
-        //fine funzioni varie invariate
 
 
-        //NUOVO eventi per lo sviluppo del programma
 
         private void Form3_Load(object sender, EventArgs e)
         {
@@ -1642,7 +1639,6 @@ namespace FiletorM
 
 
         //Fine eventi sul form
-        //FINE NUOVO
     }   
     
 }
